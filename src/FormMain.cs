@@ -180,7 +180,39 @@ namespace IGOPresent
             {
                 _listBlack.Add(pos);
             }
+            RemoveCaptured(pos, radBlack.Checked ? _listBlack : _listWhite);
             this.Invalidate();
+        }
+
+        private void RemoveCaptured(Point pos, List<Point> listOpponent)
+        {
+            // Takes off each opponent group next to pos that has no empty point left beside it.
+            foreach (Size dir in new Size[] { new Size(-1, 0), new Size(1, 0), new Size(0, -1), new Size(0, 1) })
+            {
+                List<Point> group = new List<Point>();
+                if (listOpponent.Contains(pos + dir) && !HasLiberty(pos + dir, listOpponent, group))
+                {
+                    listOpponent.RemoveAll(group.Contains);
+                }
+            }
+        }
+
+        private bool HasLiberty(Point poi, List<Point> list, List<Point> group)
+        {
+            // Walks the group of list's stones through poi, collecting it into group, and stops at
+            // the first empty board point.
+            if (poi.X < 0 || poi.X >= 19 || poi.Y < 0 || poi.Y >= 19 || group.Contains(poi)) {
+                return false;
+            }
+            if (!IsAlreadyDa(poi)) {
+                return true;
+            }
+            if (!list.Contains(poi)) {
+                return false;
+            }
+            group.Add(poi);
+            return HasLiberty(new Point(poi.X - 1, poi.Y), list, group) || HasLiberty(new Point(poi.X + 1, poi.Y), list, group)
+                || HasLiberty(new Point(poi.X, poi.Y - 1), list, group) || HasLiberty(new Point(poi.X, poi.Y + 1), list, group);
         }
     }
 }

@@ -116,8 +116,8 @@ namespace IGOPresent.Tests
 
         /// <summary>
         /// Four stones of the engine's opponent on row 2 (columns 0..3) between two walls of the
-        /// engine's colour, with their last liberty at (4,2): gnugo captures there. A swap of
-        /// columns and rows, or a flip, puts the reply elsewhere.
+        /// engine's colour, with their last liberty at (4,2): gnugo captures there, and the four
+        /// are taken off. A swap of columns and rows, or a flip, puts the reply elsewhere.
         /// </summary>
         [Theory]
         [InlineData("radBlack", "radWhite")]
@@ -143,6 +143,11 @@ namespace IGOPresent.Tests
                 ((Button)form.Controls.Find("btnConsider", true)[0]).PerformClick();
 
                 Assert.Equal(engine == "radWhite" ? White : Black, form.Cell(4, 2).ToArgb());
+                for (int x = 0; x < 4; x++)
+                {
+                    Assert.Equal(Board, form.Cell(x, 2).ToArgb());
+                    Assert.Equal(engine == "radWhite" ? White : Black, form.Cell(x, 1).ToArgb());
+                }
             }
         }
     }
