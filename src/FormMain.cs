@@ -15,6 +15,7 @@ namespace IGOPresent
         int nSize = 18;
         List<Point> _listBlack = new List<Point>();
         List<Point> _listWhite = new List<Point>();
+        static readonly Size[] _neighbourDirs = { new Size(-1, 0), new Size(1, 0), new Size(0, -1), new Size(0, 1) };
 
         public FormMain()
         {
@@ -187,7 +188,7 @@ namespace IGOPresent
         private void RemoveCaptured(Point pos, List<Point> listOpponent)
         {
             // Takes off each opponent group next to pos that has no empty point left beside it.
-            foreach (Size dir in new Size[] { new Size(-1, 0), new Size(1, 0), new Size(0, -1), new Size(0, 1) })
+            foreach (Size dir in _neighbourDirs)
             {
                 List<Point> group = new List<Point>();
                 if (listOpponent.Contains(pos + dir) && !HasLiberty(pos + dir, listOpponent, group))
@@ -211,8 +212,14 @@ namespace IGOPresent
                 return false;
             }
             group.Add(poi);
-            return HasLiberty(new Point(poi.X - 1, poi.Y), list, group) || HasLiberty(new Point(poi.X + 1, poi.Y), list, group)
-                || HasLiberty(new Point(poi.X, poi.Y - 1), list, group) || HasLiberty(new Point(poi.X, poi.Y + 1), list, group);
+            foreach (Size dir in _neighbourDirs)
+            {
+                if (HasLiberty(poi + dir, list, group))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
     }
 }
