@@ -154,13 +154,11 @@ namespace IGOPresent
 
             foreach (Point black in _listBlack)
             {
-                int black_move = PosToMove(black);
-                IGO.PlayMove(black_move, GTP_ColorEnum.Color_Black);
+                IGO.PlayMove(PosToMove(black), GTP_ColorEnum.Color_Black);
             }
             foreach (Point white in _listWhite)
             {
-                int white_move = PosToMove(white);
-                IGO.PlayMove(white_move, GTP_ColorEnum.Color_White);
+                IGO.PlayMove(PosToMove(white), GTP_ColorEnum.Color_White);
             }
 
             IGO.SetLevel(10);
